@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+
+namespace Elvovia.Setup.ClassLibraries.FileJsonParser
+{
+    /// <summary>
+    /// Event handler for notification to GUI about events from the config parser.
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="a"></param>
+    /// 
+    public delegate void FileConfigParserNotifyGuiEventHandler(Object sender, FileConfiJsonParserNotifyGuiEventArgs a);
+
+    /// <summary>
+    /// Event handler for notification to log.
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="a"></param>
+    /// 
+    public delegate void NotifyConfigLogEventHandler(Object sender, NotifyConfigLogEventArgs a);
+
+    #region config action message enumeration
+
+    /// <summary>
+    /// Config Action Message: Notification message from the elvovia parse processing.
+    /// </summary>
+    /// 
+    public class FileConfiJsonParserNotifyGuiEventArgs
+    {
+        /// <summary>
+        /// Info is zero, so a default-initialised status is Info, although field initialisation
+        /// sets Normal.
+        /// </summary>
+        public enum enumActionStatus
+        {
+            Info = 0,
+            Normal,
+            Warning,
+            Error
+        }
+
+        /// <summary>
+        /// The constructor always overwrites this, so Normal applies only if the value is read
+        /// before construction finishes.
+        /// </summary>
+        public enumActionStatus enStatus = enumActionStatus.Normal;
+
+        /// <summary>
+        /// Starts empty so readers see a non-null message, but the setter accepts null, and the
+        /// constructor passes its argument through unchanged.
+        /// </summary>
+        private string _StatusMessage = string.Empty;
+        public string StatusMessage
+        {
+            get { return _StatusMessage; }
+            set { _StatusMessage = value; }
+        }
+
+        public FileConfiJsonParserNotifyGuiEventArgs(string strMsg, enumActionStatus status)
+        {
+            StatusMessage = strMsg;
+            enStatus = status;
+        }
+    }
+    #endregion
+}
