@@ -63,4 +63,17 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         }
     }
     #endregion
+
+    /// <summary>
+    /// Event data of NotifyConfigLogEventHandler: one log line.
+    /// </summary>
+    public class NotifyConfigLogEventArgs : EventArgs
+    {
+        public string LogMessage;
+
+        public NotifyConfigLogEventArgs(string strLog)
+        {
+            LogMessage = strLog;
+        }
+    }
 }

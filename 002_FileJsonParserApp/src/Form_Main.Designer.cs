@@ -48,6 +48,7 @@ namespace FileJsonParser.App
             this.btnAlignTarget = new System.Windows.Forms.Button();
             this.label4 = new System.Windows.Forms.Label();
             this.tbCompareFilter = new System.Windows.Forms.TextBox();
+            this.rtbLogWindow = new System.Windows.Forms.RichTextBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox)).BeginInit();
             this.groupBox6.SuspendLayout();
             this.groupBox3.SuspendLayout();
@@ -128,6 +129,7 @@ namespace FileJsonParser.App
             this.cbShowOnlyModified.TabIndex = 43;
             this.cbShowOnlyModified.Text = "Show Only Modified Files";
             this.cbShowOnlyModified.UseVisualStyleBackColor = true;
+            this.cbShowOnlyModified.CheckedChanged += new System.EventHandler(this.cbShowOnlyModified_CheckedChanged);
             // 
             // cbSettingsSave
             // 
@@ -138,6 +140,7 @@ namespace FileJsonParser.App
             this.cbSettingsSave.TabIndex = 42;
             this.cbSettingsSave.Text = "Save settings";
             this.cbSettingsSave.UseVisualStyleBackColor = true;
+            this.cbSettingsSave.CheckedChanged += new System.EventHandler(this.cbSettingsSave_CheckedChanged);
             // 
             // cbCheckModifications
             // 
@@ -359,11 +362,22 @@ namespace FileJsonParser.App
             this.tbCompareFilter.TabIndex = 50;
             this.tbCompareFilter.Text = "*.json";
             // 
+            // rtbLogWindow
+            // 
+            this.rtbLogWindow.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.rtbLogWindow.Location = new System.Drawing.Point(15, 722);
+            this.rtbLogWindow.Name = "rtbLogWindow";
+            this.rtbLogWindow.ReadOnly = true;
+            this.rtbLogWindow.Size = new System.Drawing.Size(981, 100);
+            this.rtbLogWindow.TabIndex = 51;
+            this.rtbLogWindow.Text = "";
+            // 
             // Form_Main
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1008, 722);
+            this.ClientSize = new System.Drawing.Size(1008, 828);
+            this.Controls.Add(this.rtbLogWindow);
             this.Controls.Add(this.tbCompareFilter);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.groupBox1);
@@ -429,5 +443,6 @@ namespace FileJsonParser.App
         private System.Windows.Forms.Button btnAlignTarget;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TextBox tbCompareFilter;
+        private System.Windows.Forms.RichTextBox rtbLogWindow;
     }
 }

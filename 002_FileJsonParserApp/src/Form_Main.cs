@@ -75,6 +75,8 @@ namespace FileJsonParser.App
             InitFileList();
             InitFileOnlyInBackupDirList();
 
+            // A Resize before Load has already added the key columns.
+            listViewKeys.Clear();
             InitKeyList();
 
             ReadConfigFile();
@@ -166,6 +168,11 @@ namespace FileJsonParser.App
             {
                 string line = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff ");
                 msg = line + msg;
+
+                rtbLogWindow.SelectionStart = rtbLogWindow.TextLength;
+                rtbLogWindow.SelectionLength = 0;
+                rtbLogWindow.SelectionColor = LogWindowMsgTypeColor[(int)msgtype];
+                rtbLogWindow.AppendText(msg + Environment.NewLine);
             }
             catch (Exception ex)
             {
@@ -193,6 +200,7 @@ namespace FileJsonParser.App
             else
             {
                 FileConfigJsonDataParser fcxmldp = new FileConfigJsonDataParser();
+                fcxmldp.NotifyGuiEvent += new FileConfigParserNotifyGuiEventHandler(HandleNotifyGuiEvent);
 
                 string strBackupDir = _strPathBackupDirectory;
                 // An empty backup path lets the parser read the target folder alone when
@@ -801,6 +809,31 @@ namespace FileJsonParser.App
             }
             CheckControls();
             ResetViews();
+        }
+
+        private void cbShowOnlyModified_CheckedChanged(object sender, EventArgs e)
+        {
+            if (cbShowOnlyModified.Checked)
+            {
+                _bShowOnlyModified = true;
+            }
+            else
+            {
+                _bShowOnlyModified = false;
+            }
+            ResetViews();
+        }
+
+        private void cbSettingsSave_CheckedChanged(object sender, EventArgs e)
+        {
+            if (cbSettingsSave.Checked)
+            {
+                _bSaveSettings = true;
+            }
+            else
+            {
+                _bSaveSettings = false;
+            }
         }
 
         #endregion
