@@ -170,7 +170,6 @@ namespace FileJsonParser.App
                 msg = line + msg;
 
                 rtbLogWindow.SelectionStart = rtbLogWindow.TextLength;
-                rtbLogWindow.SelectionLength = 0;
                 rtbLogWindow.SelectionColor = LogWindowMsgTypeColor[(int)msgtype];
                 rtbLogWindow.AppendText(msg + Environment.NewLine);
             }
