@@ -71,10 +71,9 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                 JObject root = JsonConvert.DeserializeObject<JObject>(File.ReadAllText(strFileConfigPath), settings);
 
                 string strPath = KeyJTokenRef.AncestorsAndSelf().OfType<JProperty>().First().Path;
-                JToken oldToken = root.SelectToken(strPath);
-                if (oldToken == null || !(oldToken.Parent is JProperty))
+                JProperty property = root.SelectToken(strPath)?.Parent as JProperty;
+                if (property == null)
                     return false;
-                JProperty property = (JProperty)oldToken.Parent;
 
                 if (property.Value is JArray)
                 {
@@ -108,15 +107,14 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         private static JToken ToJsonValue(string strValue, JToken oldValue)
         {
             JTokenType type = oldValue == null ? JTokenType.String : oldValue.Type;
+            bool bNumber = type == JTokenType.Integer || type == JTokenType.Float;
             long lValue;
             decimal dValue;
             bool bValue;
 
-            if ((type == JTokenType.Integer || type == JTokenType.Float) &&
-                long.TryParse(strValue.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out lValue))
+            if (bNumber && long.TryParse(strValue.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out lValue))
                 return new JValue(lValue);
-            if ((type == JTokenType.Integer || type == JTokenType.Float) &&
-                decimal.TryParse(strValue.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out dValue))
+            if (bNumber && decimal.TryParse(strValue.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out dValue))
                 return new JValue(dValue);
             if (type == JTokenType.Boolean && bool.TryParse(strValue.Trim(), out bValue))
                 return new JValue(bValue);

@@ -22,15 +22,6 @@ namespace FileJsonParser.Tests
             return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key].Value;
         }
 
-        private static void SaveSettings(string target, string backup)
-        {
-            Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            configuration.AppSettings.Settings["TargetDirectory"].Value = target;
-            configuration.AppSettings.Settings["BackupDirectory"].Value = backup;
-            configuration.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
-        }
-
         private static ListViewItem Item(FormMainDriver d, string listView, int column, string text)
         {
             return d.Items(listView).Cast<ListViewItem>().Single(i => i.SubItems[column].Text == text);
@@ -166,7 +157,7 @@ namespace FileJsonParser.Tests
             using (TestFolders folders = TestFolders.WithDifferences())
             {
                 // Mono's AppSettings keeps the values it first read, so the file is put back after.
-                SaveSettings("configured-target", "configured-backup");
+                FormMainDriver.SaveSettings("configured-target", "configured-backup");
                 try
                 {
                     FormMainDriver.Run(d =>
@@ -183,7 +174,7 @@ namespace FileJsonParser.Tests
                 }
                 finally
                 {
-                    SaveSettings("configured-target", "configured-backup");
+                    FormMainDriver.SaveSettings("configured-target", "configured-backup");
                 }
             }
         }

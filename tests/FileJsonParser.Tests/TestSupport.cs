@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -67,6 +68,23 @@ namespace FileJsonParser.Tests
         /// the BackgroundWorker's completion.
         /// </summary>
         private static readonly BlockingCollection<Action> _uiWork = StartUiThread();
+
+        /// <summary>
+        /// The .config is put back before any form reads it, whatever an earlier run left there.
+        /// </summary>
+        static FormMainDriver()
+        {
+            SaveSettings("configured-target", "configured-backup");
+        }
+
+        public static void SaveSettings(string target, string backup)
+        {
+            Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            configuration.AppSettings.Settings["TargetDirectory"].Value = target;
+            configuration.AppSettings.Settings["BackupDirectory"].Value = backup;
+            configuration.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+        }
 
         private static BlockingCollection<Action> StartUiThread()
         {
