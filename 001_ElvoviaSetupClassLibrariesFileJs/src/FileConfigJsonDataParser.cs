@@ -79,10 +79,12 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                 {
                     using (StreamReader reader = new StreamReader(fileStream, fileEncoding))
                     {
-                        // Parse returns null for invalid JSON, so this line then throws
-                        // NullReferenceException, which is not an IOException. GetListOfFileConfig
-                        // catches it and lists the file as bad.
+                        // Parse returns null for invalid JSON, which is reported as a Format
+                        // parsing error. GetListOfFileConfig catches it and lists the file as bad.
                         configData = ReadData(reader);
+                        if (configData == null)
+                            throw new ConfigJsonParsingException(string.Format("Could not parse file {0}", strFileConfigPath),
+                                ConfigJsonParsingException.ConfigJsonParsingExceptionType.Format, string.Empty);
                         configData.strFileConfigName = Path.GetFileName(strFileConfigPath);
                         configData.strFileConfigFullPath = strFileConfigPath;
                         configData.strFilePath = Path.GetDirectoryName(strFileConfigPath);
@@ -180,8 +182,8 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                     nodes[parentLocation] = nodes[parentLocation] + "|" + token.ToString();
                     string strKeyName = parentLocation;
                     string strValue = nodes[parentLocation];
-                    // A leaf at the root level has no section yet, so currentSection would be null
-                    // here. A root that is not an object fails earlier, in JObject.Parse.
+                    // An empty root object is not walked, so every leaf here lies in a section.
+                    // A root that is not an object fails earlier, in JObject.Parse.
                     AddKeyToKeyValueCollection(strKeyName, strValue, currentSection.Keys, currentSection, token);
                 }
                 else
@@ -214,7 +216,8 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                 // JObject.Parse rejects JSON whose root is not an object, such as an array, and
                 // that failure is swallowed below as null.
                 configData.JsonRootObject = JObject.Parse(text);
-                if (configData.JsonRootObject != null)
+                // An empty root object has no sections and no keys.
+                if (configData.JsonRootObject != null && configData.JsonRootObject.HasValues)
                 {
                     Dictionary<string, string> nodes = new Dictionary<string, string>();
                     ParseJson(ref configData, 0, null, configData.JsonRootObject, nodes, "");

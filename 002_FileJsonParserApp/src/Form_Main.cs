@@ -105,7 +105,8 @@ namespace FileJsonParser.App
             if (!_workerThread.IsBusy)
             {
                 btnParseCompare.Enabled = false;
-                _workerThread.RunWorkerAsync();
+                // The filter is read here, on the form's thread, and handed to the worker.
+                _workerThread.RunWorkerAsync(tbCompareFilter.Text);
             }
         }
 
@@ -183,8 +184,8 @@ namespace FileJsonParser.App
 
 
         /// <summary>
-        /// Runs on the worker thread. It reads text box and field values from there and leaves its
-        /// output in _resCompare for the completed handler.
+        /// Runs on the worker thread. It reads field values and the filter passed as its argument,
+        /// and leaves its output in _resCompare for the completed handler.
         /// </summary>
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -207,7 +208,7 @@ namespace FileJsonParser.App
                 if (!_bCheckForModifications)
                     strBackupDir = string.Empty;
 
-                string strFilter = tbCompareFilter.Text;
+                string strFilter = (string)e.Argument;
                 // Any filter without ".json" in it is replaced, so "*.xml" or an empty box both
                 // become "*json". A filter such as "app*.json" is passed on unchanged.
                 if (strFilter.IndexOf(".json") == -1)
@@ -228,7 +229,8 @@ namespace FileJsonParser.App
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The selection is restored and the views repainted only when the run was not
-            // cancelled and raised no error.
+            // cancelled and raised no error. An error is shown in the log window, and the button
+            // and image come back whatever the outcome.
             if (!e.Cancelled && e.Error == null)
             {
                 // A run builds new result objects, so the remembered file is found again by its
@@ -239,19 +241,23 @@ namespace FileJsonParser.App
 
                 if (_selectedFileConfig != null && _selectedConfigKeyDataMem != null)
                 {
-                    // The key is looked up by name, ignoring case, in the section that the
-                    // remembered key points to.
+                    // The key is looked up by name, ignoring case, in the new file's section that
+                    // bears the name of the remembered key's section.
                     if (_selectedConfigKeyDataMem.SectionRef != null)
-                        _selectedConfigKeyData = _selectedConfigKeyDataMem.SectionRef.Keys.FirstOrDefault<ConfigJsonKeyData>(ii => ii.KeyName.ToUpper() == _selectedConfigKeyDataMem.KeyName.ToUpper());
+                        _selectedConfigKeyData = _selectedFileConfig.Sections.Where(s => s.SectionName == _selectedConfigKeyDataMem.SectionRef.SectionName).SelectMany(s => s.Keys).FirstOrDefault<ConfigJsonKeyData>(ii => ii.KeyName.ToUpper() == _selectedConfigKeyDataMem.KeyName.ToUpper());
                 }
 
                 Populate();
 
                 // This blocks the form for one second before the button is enabled again.
                 Thread.Sleep(1000);
-                btnParseCompare.Enabled = true;
-                pictureBox.Image = Resources.FileJsonParserImage;
             }
+            else if (e.Error != null)
+            {
+                LogWindowTrace(LogWindowMsgType.Error, string.Format("###ERROR: {0}", e.Error.Message));
+            }
+            btnParseCompare.Enabled = true;
+            pictureBox.Image = Resources.FileJsonParserImage;
         }
 
         private void ReadConfigFile()
@@ -658,14 +664,11 @@ namespace FileJsonParser.App
             listViewFileConfig.Items.Clear();
             listViewKeys.Items.Clear();
             listViewFileConfigBackupDir.Items.Clear();
-            if (_bCheckForModifications)
-            {
-                // Clear also removes the columns, unlike Items.Clear, so InitKeyList can add them
-                // again without doubling them. The column set then follows the current checking
-                // flag.
-                listViewKeys.Clear();
-                InitKeyList();
-            }
+            // Clear also removes the columns, unlike Items.Clear, so InitKeyList can add them
+            // again without doubling them. The column set then follows the current checking
+            // flag, whether it was just turned on or off.
+            listViewKeys.Clear();
+            InitKeyList();
         }
 
         private void Populate()
@@ -1087,9 +1090,16 @@ namespace FileJsonParser.App
                 DialogResult resDialog = MessageBox.Show(strInfo, "Confirm copy", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (resDialog == System.Windows.Forms.DialogResult.OK)
                 {
-                    // true overwrites an existing target file.
-                    System.IO.File.Copy(_selectedFileConfig.ConfigBackupRef.strFileConfigFullPath, _selectedFileConfig.strFileConfigFullPath, true);
-                    Compare();
+                    try
+                    {
+                        // true overwrites an existing target file.
+                        System.IO.File.Copy(_selectedFileConfig.ConfigBackupRef.strFileConfigFullPath, _selectedFileConfig.strFileConfigFullPath, true);
+                        Compare();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(string.Format("Copy failed: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
         }

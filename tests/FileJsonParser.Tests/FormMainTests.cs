@@ -60,6 +60,11 @@ namespace FileJsonParser.Tests
                     Assert.Equal(files[0], d.Get<TextBox>("tbSelectedFileConfig").Text);
                     Assert.NotEmpty(d.Items("listViewKeys"));
                     Assert.Equal(4, d.Get<ListView>("listViewKeys").Columns.Count);
+
+                    // A run that fails is shown in the log and leaves Parse enabled.
+                    d.Get<TextBox>("tbCompareFilter").Text = "missing/*.json";
+                    d.ParseCompare(folders.Target);
+                    Assert.Contains("###ERROR: ", d.Get<RichTextBox>("rtbLogWindow").Text);
                 });
             }
         }

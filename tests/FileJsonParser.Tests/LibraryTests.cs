@@ -52,7 +52,8 @@ namespace FileJsonParser.Tests
                 folders.Write("target/bad.json", "{ \"a\": ");
                 Assert.Null(parser.Parse(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("{ \"a\": ")))));
                 Assert.Null(parser.Parse(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes("[1, 2]")))));
-                Assert.Throws<NullReferenceException>(() => parser.ReadFile(Path.Combine(folders.Target, "bad.json")));
+                Assert.Equal(ConfigJsonParsingException.ConfigJsonParsingExceptionType.Format,
+                    Assert.Throws<ConfigJsonParsingException>(() => parser.ReadFile(Path.Combine(folders.Target, "bad.json"))).exType);
 
                 ConfigJsonParsingException e = Assert.Throws<ConfigJsonParsingException>(() => parser.ReadFile(Path.Combine(folders.Target, "none.json")));
                 Assert.Equal(ConfigJsonParsingException.ConfigJsonParsingExceptionType.Format, e.exType);
