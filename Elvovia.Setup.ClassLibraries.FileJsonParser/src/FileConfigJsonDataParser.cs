@@ -130,9 +130,7 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         {
             if (token.HasValues)
             {
-                var children = token.Children();
-
-                foreach (var child in children)
+                foreach (var child in token.Children())
                 {
                     // This test depends on token, not child, so on a property with several
                     // children the level would rise once per child. A property always has exactly
@@ -180,18 +178,14 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                 if (nodes.ContainsKey(parentLocation))
                 {
                     nodes[parentLocation] = nodes[parentLocation] + "|" + token.ToString();
-                    string strKeyName = parentLocation;
-                    string strValue = nodes[parentLocation];
                     // An empty root object is not walked, so every leaf here lies in a section.
                     // A root that is not an object fails earlier, in JObject.Parse.
-                    AddKeyToKeyValueCollection(strKeyName, strValue, currentSection.Keys, currentSection, token);
+                    AddKeyToKeyValueCollection(parentLocation, nodes[parentLocation], currentSection.Keys, currentSection, token);
                 }
                 else
                 {
                     nodes.Add(parentLocation, token.ToString());
-                    string strKeyName = parentLocation;
-                    string strValue = nodes[parentLocation];
-                    AddKeyToKeyValueCollection(strKeyName, strValue, currentSection.Keys, currentSection, token);
+                    AddKeyToKeyValueCollection(parentLocation, nodes[parentLocation], currentSection.Keys, currentSection, token);
                 }
                 
                 return false;

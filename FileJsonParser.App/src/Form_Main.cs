@@ -167,16 +167,14 @@ namespace FileJsonParser.App
         {
             try
             {
-                string line = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff ");
-                msg = line + msg;
+                msg = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff ") + msg;
 
                 rtbLogWindow.SelectionStart = rtbLogWindow.TextLength;
                 rtbLogWindow.SelectionColor = LogWindowMsgTypeColor[(int)msgtype];
                 rtbLogWindow.AppendText(msg + Environment.NewLine);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string strTest = ex.ToString();
             }
         }
 
@@ -199,8 +197,8 @@ namespace FileJsonParser.App
             }
             else
             {
-                FileConfigJsonDataParser fcxmldp = new FileConfigJsonDataParser();
-                fcxmldp.NotifyGuiEvent += new FileConfigParserNotifyGuiEventHandler(HandleNotifyGuiEvent);
+                FileConfigJsonDataParser parser = new FileConfigJsonDataParser();
+                parser.NotifyGuiEvent += new FileConfigParserNotifyGuiEventHandler(HandleNotifyGuiEvent);
 
                 string strBackupDir = _strPathBackupDirectory;
                 // An empty backup path lets the parser read the target folder alone when
@@ -214,7 +212,7 @@ namespace FileJsonParser.App
                 if (strFilter.IndexOf(".json") == -1)
                     strFilter = "*json";
 
-                _resCompare = fcxmldp.Compare(_strPathTargetDirectory, strBackupDir, strFilter);
+                _resCompare = parser.Compare(_strPathTargetDirectory, strBackupDir, strFilter);
                 // An empty result stands in for null so that the completed handler and Populate
                 // can read its lists without a null check on the result itself.
                 if (_resCompare == null)
@@ -326,9 +324,8 @@ namespace FileJsonParser.App
                 log.WriteLine(strDate + strLog);
                 log.Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string strTest = ex.ToString();
             }
         }
 
@@ -343,12 +340,12 @@ namespace FileJsonParser.App
             listViewFileConfig.MultiSelect = false;
 
             // file stype view
-            int iny0 = 20;
-            int iny1 = 25;
-            listViewFileConfig.Columns.Add("", iny0);
+            int iIconWidth = 20;
+            int iMargin = 25;
+            listViewFileConfig.Columns.Add("", iIconWidth);
             // The name column takes the list width minus the icon column and a 25 px margin, for
             // example 310-20-25 = 265.
-            listViewFileConfig.Columns.Add("File Name", (listViewFileConfig.Size.Width - iny0 - iny1));
+            listViewFileConfig.Columns.Add("File Name", (listViewFileConfig.Size.Width - iIconWidth - iMargin));
 
             // load images
             System.Drawing.Image imgNone = Properties.Resources.NoCheck.ToBitmap();
@@ -460,32 +457,29 @@ namespace FileJsonParser.App
             listViewKeys.MultiSelect = false;
 
             // file stype view
-            int iny0 = 20;
-            int iny1 = 200;
-            int iny2 = 80;
-            int iny3 = 25;
-            int iny4 = 200;
+            int iIconWidth = 20;
+            int iSectionWidth = 200;
+            int iAttributeWidth = 80;
+            int iMargin = 25;
+            int iValueWidth = 200;
 
-            // The widths are shared out in proportion to 200, 80 and 200 over the space left after
-            // the 20 and 25 margins. For a 638 px list: (638-20-25)/480 ≈ 1.235. That gives a
-            // section width of 247, an attribute width of 98, and value and backup widths of 247/2
-            // = 123 each (integer division).
-            int iny = (iny1 + iny2 + iny4);
-            Double dRatio = ((double)(listViewKeys.Size.Width - iny0 - iny3)) / ((double)iny);
+            // The section, attribute and value widths are shared out in proportion over the space
+            // left beside the icon column and the margin; value and backup split the value share.
+            int iColumnsWidth = iSectionWidth + iAttributeWidth + iValueWidth;
+            double dRatio = (double)(listViewKeys.Size.Width - iIconWidth - iMargin) / iColumnsWidth;
 
-            listViewKeys.Columns.Add("", iny0);
-            listViewKeys.Columns.Add("Tags Section", (int)(((double)iny1) * dRatio));
-            listViewKeys.Columns.Add("Attribute", (int)(((double)iny2) * dRatio));
-            listViewKeys.Columns.Add("Value", (int)(((double)iny4) * dRatio) / 2);
-            listViewKeys.Columns.Add("Backup", (int)(((double)iny4) * dRatio) / 2);
+            listViewKeys.Columns.Add("", iIconWidth);
+            listViewKeys.Columns.Add("Tags Section", (int)(iSectionWidth * dRatio));
+            listViewKeys.Columns.Add("Attribute", (int)(iAttributeWidth * dRatio));
+            listViewKeys.Columns.Add("Value", (int)(iValueWidth * dRatio) / 2);
+            listViewKeys.Columns.Add("Backup", (int)(iValueWidth * dRatio) / 2);
 
             // The backup column is dropped when checking is off, and the value column takes its
-            // full share (247 in the example above). The column count must match the subitems
-            // added in PopulateKeyList.
+            // full share. The column count must match the subitems added in PopulateKeyList.
             if (!_bCheckForModifications)
             {
                 listViewKeys.Columns.RemoveAt(4);
-                listViewKeys.Columns[3].Width = (int)(((double)iny4) * dRatio);
+                listViewKeys.Columns[3].Width = (int)(iValueWidth * dRatio);
             }
 
             // load images
@@ -561,7 +555,7 @@ namespace FileJsonParser.App
                     }
                     else
                     {
-                        subitem4.Text = keyData.ValueBkp.ToString();
+                        subitem4.Text = keyData.ValueBkp;
                     }
 
                     item.SubItems.Add(subitem1);
@@ -593,10 +587,10 @@ namespace FileJsonParser.App
             listViewFileConfigBackupDir.MultiSelect = false;
 
             // file stype view
-            int iny0 = 20;
-            int iny1 = 25;
-            listViewFileConfigBackupDir.Columns.Add("", iny0);
-            listViewFileConfigBackupDir.Columns.Add("File Name", (listViewFileConfigBackupDir.Size.Width - iny0 - iny1));
+            int iIconWidth = 20;
+            int iMargin = 25;
+            listViewFileConfigBackupDir.Columns.Add("", iIconWidth);
+            listViewFileConfigBackupDir.Columns.Add("File Name", (listViewFileConfigBackupDir.Size.Width - iIconWidth - iMargin));
 
             // load images
             System.Drawing.Image imgNone = Properties.Resources.NoCheck.ToBitmap();
