@@ -47,8 +47,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         {
             get
             {
-                // The lookup uses the dictionary's default string comparer, so section names are
-                // case-sensitive. A null section name throws instead of returning null.
                 return _sectionData.ContainsKey(sectionName) ? _sectionData[sectionName].Keys : null;
             }
         }
@@ -61,8 +59,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         /// 
         public bool AddSection(String strSectionName, XElement sectionXElement)
         {
-            // An existing section is never overwritten here; a duplicate name leaves the first
-            // section in place and returns false. Use SetSectionData to replace one.
             if (!ContainsSection(strSectionName))
             {
                 _sectionData.Add(strSectionName, new ConfigJsonSectionData(strSectionName, sectionXElement));
@@ -80,8 +76,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         /// <returns></returns>
         public bool AddSection(String strSectionName, JToken sectionJToken)
         {
-            // Same rule as the XML overload: the first section added under a name wins, and later
-            // duplicates are rejected with false.
             if (!ContainsSection(strSectionName))
             {
                 _sectionData.Add(strSectionName, new ConfigJsonSectionData(strSectionName, sectionJToken));
@@ -117,8 +111,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         /// <param name="data"></param>
         public void SetSectionData(String sectionName, ConfigJsonSectionData data)
         {
-            // A null data object is silently ignored, so this can add or replace a section but
-            // never clear one. The name is not checked against the section's own name.
             if (data != null)
                 _sectionData[sectionName] = data;
         }
@@ -148,8 +140,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         /// 
         public IEnumerator<ConfigJsonSectionData> GetEnumerator()
         {
-            // The dictionary must not be changed while this runs, since adding or removing a
-            // section invalidates the key enumeration and throws on the next step.
             foreach (String key in _sectionData.Keys)
             {
                 yield return _sectionData[key];
@@ -171,7 +161,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         /// 
         public object Clone()
         {
-            // Shares the section objects with this collection; see the copy constructor.
             return new ConfigJsonSectionDataCollection(this);
         }
 

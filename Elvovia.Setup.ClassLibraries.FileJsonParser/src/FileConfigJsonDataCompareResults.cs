@@ -7,9 +7,7 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
 {
     /// <summary>
     /// Holds the outcome of one comparison: the parsed files found on each side, the paths that
-    /// failed to parse and the keys rewritten by CopyBackupDirDataToTargetDirData. GetStringInfo
-    /// and the copy method use the two directory lists without a null check, so they must stay
-    /// non-null.
+    /// failed to parse and the keys rewritten by CopyBackupDirDataToTargetDirData.
     /// </summary>
     public class FileConfigJsonDataCompareResults
     {
@@ -39,8 +37,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
             strBackupDirectory = string.Empty;
             ListFileTargetDirectory = new List<ConfigJsonData>();
             ListFileBackupDirectory = new List<ConfigJsonData>();
-            // Stays null until Compare fills it, so results from CompareConfigFiles or Analyze's
-            // early paths still hold null here and readers must check before use.
             ListFileOnlyInBackupDirectory = null;
             ListFileTargetBadConfigFormat = new List<string>();
             ListFileBackupBadConfigFormat = new List<string>();
@@ -73,10 +69,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
             return strbuilder.ToString();
         }
 
-        /// <summary>
-        /// Raising with no subscriber is a no-op, so logging without a listener is silently
-        /// dropped.
-        /// </summary>
         public void FireNotifyLogString(string strLog)
         {
             if (NotifyLogEvent != null)
@@ -118,13 +110,9 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                             this.Log(string.Format("Config file in backup directory has a keys number different - Path: {0}", ConfigTarget.strFileConfigFullPath));
                         }
 
-                        // This flag is also set when sections or keys are merely missing, so the
-                        // inner loop can log nothing for a flagged file.
                         if (ConfigTarget.ConfigBkpContentIsDifferent)
                         {
                             this.Log(string.Format("Config file in backup directory has different values - Path: {0}", ConfigTarget.strFileConfigFullPath));
-                            // Numbers the differences within one file only; it restarts at 0 for
-                            // each file.
                             int iNumberOfDiff = 0;
                             foreach (ConfigJsonSectionData SectionTarget in ConfigTarget.Sections)
                             {
@@ -143,8 +131,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                                                 keyTarget.KeyName,
                                                 keyTarget.ValueBkp,
                                                 keyTarget.Value));
-                                            // The backup value goes in as the new value and the
-                                            // current target value as the old one.
                                             bool bCopied = keyTarget.ConfigWriteValueStringEx(
                                                 ConfigTarget.strFileConfigFullPath,
                                                 ConfigTarget,

@@ -64,7 +64,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
         {
             ConfigJsonData configData = null;
 
-            // Only the empty string is rejected here; a null path reaches File.Open.
             if (strFileConfigPath == string.Empty)
                 throw new ArgumentException("Bad filename.");
 
@@ -132,9 +131,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
             {
                 foreach (var child in token.Children())
                 {
-                    // This test depends on token, not child, so on a property with several
-                    // children the level would rise once per child. A property always has exactly
-                    // one child, so this happens only once.
                     if (token.Type == JTokenType.Property)
                     {
                         // The first property keeps its bare name; deeper properties use the full
@@ -223,8 +219,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                 return null;
             }
 
-            // The caller gets a clone; whether JToken references are shared depends on
-            // ConfigJsonData.Clone.
             return (ConfigJsonData)configData.Clone();
         }
 
@@ -399,7 +393,7 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                                 KeyBkp.KeyBackupRef = KeyTarget;
 
                                 // Surrounding whitespace is ignored, so "a " and "a" count as
-                                // equal. A null Value would throw here.
+                                // equal.
                                 if (KeyBkp.Value.Trim() != KeyTarget.Value.Trim())
                                 {
                                     KeyTarget.ValueBkp = KeyBkp.Value;
@@ -508,8 +502,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
                 strSearchPattern = "*.json";
             }
 
-            // This check happens outside the lock and is not atomic, so two threads can both pass
-            // it; the lock then serializes them.
             if (_bInCompare) return null;
 
             lock (_oLockCompare)

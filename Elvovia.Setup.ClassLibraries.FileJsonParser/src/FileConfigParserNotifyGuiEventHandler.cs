@@ -27,10 +27,6 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
     /// 
     public class FileConfiJsonParserNotifyGuiEventArgs
     {
-        /// <summary>
-        /// Info is zero, so a default-initialised status is Info, although field initialisation
-        /// sets Normal.
-        /// </summary>
         public enum enumActionStatus
         {
             Info = 0,
@@ -39,16 +35,8 @@ namespace Elvovia.Setup.ClassLibraries.FileJsonParser
             Error
         }
 
-        /// <summary>
-        /// The constructor always overwrites this, so Normal applies only if the value is read
-        /// before construction finishes.
-        /// </summary>
         public enumActionStatus enStatus = enumActionStatus.Normal;
 
-        /// <summary>
-        /// Starts empty so readers see a non-null message, but the setter accepts null, and the
-        /// constructor passes its argument through unchanged.
-        /// </summary>
         private string _StatusMessage = string.Empty;
         public string StatusMessage
         {

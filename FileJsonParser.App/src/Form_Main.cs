@@ -190,7 +190,6 @@ namespace FileJsonParser.App
             // get the Worker
             BackgroundWorker worker = sender as BackgroundWorker;
 
-            // Cancellation is checked only once, before the comparison starts.
             if (worker.CancellationPending)
             {
                 e.Cancel = true;
@@ -343,8 +342,6 @@ namespace FileJsonParser.App
             int iIconWidth = 20;
             int iMargin = 25;
             listViewFileConfig.Columns.Add("", iIconWidth);
-            // The name column takes the list width minus the icon column and a 25 px margin, for
-            // example 310-20-25 = 265.
             listViewFileConfig.Columns.Add("File Name", (listViewFileConfig.Size.Width - iIconWidth - iMargin));
 
             // load images
