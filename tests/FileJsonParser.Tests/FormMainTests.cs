@@ -12,7 +12,7 @@ using Xunit;
 namespace FileJsonParser.Tests
 {
     /// <summary>
-    /// The program's jobs, through Form_Main as Program starts it.
+    /// What the program does, through Form_Main as Program starts it.
     /// </summary>
     public class FormMainTests
     {

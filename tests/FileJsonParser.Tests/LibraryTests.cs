@@ -10,7 +10,7 @@ using Xunit;
 namespace FileJsonParser.Tests
 {
     /// <summary>
-    /// The library's jobs, through its own classes as its callers use them.
+    /// What the library does, through its own classes as its callers use them.
     /// </summary>
     public class LibraryTests
     {
